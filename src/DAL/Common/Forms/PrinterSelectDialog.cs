@@ -1,0 +1,42 @@
+using System;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace DAL.Common.Forms
+{
+  public class PrinterSelectDialog : Form
+  {
+    private string _Firma;
+    private ListBox _Liste = new ListBox();
+
+    public PrinterSelectDialog( string Firma )
+    {
+      _Firma = Firma;
+      Text = "Drucker für " + Firma;
+      foreach ( string p in PrinterSettings.InstalledPrinters )
+        _Liste.Items.Add( p );
+      _Liste.SelectedItem = Drucker( Firma );
+      _Liste.Dock = DockStyle.Fill;
+      Button ok = new Button();
+      ok.Text = "OK";
+      ok.Dock = DockStyle.Bottom;
+      ok.Click += new EventHandler( OkClick );
+      Controls.Add( _Liste );
+      Controls.Add( ok );
+      AcceptButton = ok;
+    }
+
+    public static string Drucker( string Firma )
+    {
+      return ( string ) Registry.GetValue( @"HKEY_CURRENT_USER\Software\ML_Soft\" + Firma, "Drucker", null );
+    }
+
+    private void OkClick( object sender, EventArgs e )
+    {
+      if ( _Liste.SelectedItem != null )
+        Registry.SetValue( @"HKEY_CURRENT_USER\Software\ML_Soft\" + _Firma, "Drucker", _Liste.SelectedItem );
+      Close();
+    }
+  }
+}

@@ -1,0 +1,11 @@
+using ApplicationBase;
+
+namespace DAL.Masterdaten.Forms
+{
+  public class SicherungControl : ControlBase
+  {
+    public SicherungControl( DBAL.Database Database, MasterDaten MasterDaten )
+    {
+    }
+  }
+}

@@ -1,0 +1,12 @@
+using ApplicationBase;
+using DAL.Firmendaten;
+
+namespace DAL.Rechnungsanschrift.Forms
+{
+  public class RechnungsanschriftControl : ControlBase
+  {
+    public RechnungsanschriftControl( FirmenDaten FirmenDaten )
+    {
+    }
+  }
+}
