@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using NUnit.Framework;
 using ApplicationBase;
+using DAL.Common.Forms;
 using DAL.Common.Reports;
 using GalleLin;
 using Teslab.Outlookbar;
@@ -23,9 +26,19 @@ namespace Tests
     protected Action<Form> DialogAktion;
     private Timer _Timer;
 
+    protected string Datei;
+
     protected MainWindow Starten( string Benutzer )
     {
-      string Datei = Path.Combine( Path.GetTempPath(), Guid.NewGuid() + ".db" );
+      Datei = Path.Combine( Path.GetTempPath(), Guid.NewGuid() + ".db" );
+      return Neustart( Benutzer );
+    }
+
+    /// <summary>
+    /// Starts the window again on the same database file.
+    /// </summary>
+    protected MainWindow Neustart( string Benutzer )
+    {
       Fenster = Program.Hauptfenster( Datei, Benutzer );
       Dialoge.Clear();
       _Timer = new Timer();
@@ -80,6 +93,11 @@ namespace Tests
     protected ControlBase Bildschirm
     {
       get { return ( ControlBase ) Finden( Fenster, typeof( ControlBase ) ); }
+    }
+
+    protected DataGridView Grid
+    {
+      get { return ( DataGridView ) Finden( Bildschirm, typeof( DataGridView ) ); }
     }
 
     protected static Control Finden( Control c, Type t )
@@ -185,6 +203,103 @@ namespace Tests
       Navigation.SetCurrentBand( 1 );
       foreach ( string ID in IDs )
         Assert.IsFalse( Befehl( ID ).Visible, ID );
+    }
+  }
+}
+
+namespace Tests
+{
+  [TestFixture]
+  public class StammdatenTests : Fenstertest
+  {
+    [Test]
+    public void ÄnderungenLandenSofortInDerDatenbank()
+    {
+      Starten( "admin" );
+      Befehl( "Stammdaten.Artikel" ).PerformClick();
+      Grid.Rows[ 0 ].Cells[ "Preis" ].Value = 2.5m;
+      Grid.CurrentCell = Grid.Rows[ 1 ].Cells[ 0 ];
+      Befehl( "Stammdaten.Adressen" ).PerformClick();
+      DataRowView r = ( ( DataView ) Grid.DataSource ).AddNew();
+      r[ "Name" ] = "Zimmerei Lang";
+      r.EndEdit();
+      r[ "Ort" ] = "Moosburg";
+      r.EndEdit();
+      DBAL.Database db = new DBAL.Database( Datei );
+      Assert.AreEqual( 2.5, Convert.ToDouble( db.Wert( "SELECT Preis FROM A_Artikel WHERE ID = 1" ) ) );
+      Assert.AreEqual( "Moosburg", db.Wert( "SELECT Ort FROM A_Adressen WHERE Name = 'Zimmerei Lang'" ) );
+      Navigation.SetCurrentBand( 1 );
+      Befehl( "Stammdaten.Artikel" ).PerformClick();
+      Assert.AreEqual( 2.5m, Grid.Rows[ 0 ].Cells[ "Preis" ].Value );
+      Befehl( "Stammdaten.Konfiguration.Konstanten" ).PerformClick();
+      Assert.AreEqual( "", Grid.Rows[ 0 ].Cells[ "Wert" ].Value );
+    }
+
+    [Test]
+    public void KonstantenlisteInDerVorschauUndAlsPdf()
+    {
+      string Ordner = Path.Combine( Environment.GetEnvironmentVariable( "HOME" ), "PDF" );
+      Directory.CreateDirectory( Ordner );
+      foreach ( string f in Directory.GetFiles( Ordner ) )
+        File.Delete( f );
+      Starten( "admin" );
+      Befehl( "Angebote.Bearbeitung" ).PerformClick();
+      Assert.IsFalse( Befehl( "Datei.Drucken" ).Enabled || Befehl( "Datei.Seitenansicht" ).Enabled );
+      Befehl( "Stammdaten.Druck.Konstantenliste" ).PerformClick();
+      Befehl( "Datei.Seitenansicht" ).PerformClick();
+      Assert.AreEqual( 2, Dialoge.Count );
+      Befehl( "Datei.Drucken" ).PerformClick();
+      for ( int i = 0; i < 100 && Directory.GetFiles( Ordner ).Length == 0; i++ )
+        System.Threading.Thread.Sleep( 100 );
+      System.Threading.Thread.Sleep( 500 );
+      ProcessStartInfo pdftotext = new ProcessStartInfo( "pdftotext", "\"" + Directory.GetFiles( Ordner )[ 0 ] + "\" -" );
+      pdftotext.RedirectStandardOutput = true;
+      pdftotext.UseShellExecute = false;
+      Process p = Process.Start( pdftotext );
+      string Text = p.StandardOutput.ReadToEnd();
+      StringAssert.Contains( "Holzbau Gruber", Text );
+      StringAssert.Contains( "NICHT LIZENZIERT", Text );
+      StringAssert.Contains( "Personaldaten", Text );
+    }
+
+    [Test]
+    public void DruckerwahlGiltFürDieFirma()
+    {
+      Starten( "admin" );
+      DialogAktion = delegate( Form f )
+      {
+        ( ( ListBox ) Finden( f, typeof( ListBox ) ) ).SelectedItem = "PDF";
+        ( ( Button ) Finden( f, typeof( Button ) ) ).PerformClick();
+      };
+      Befehl( "Datei.Drucker" ).PerformClick();
+      Assert.AreEqual( "PDF", PrinterSelectDialog.Drucker( "Holzbau Gruber" ) );
+    }
+
+    [Test]
+    public void KontextmenüDesBildschirmsInLeisteUndStatusleiste()
+    {
+      Starten( "admin" );
+      Befehl( "Stammdaten.Druck.Konstantenliste" ).PerformClick();
+      Grid.Focus();
+      Assert.AreEqual( 2, Baum.ContextMenu.MenuItems.Count );
+      ToolBar Status = ( ToolBar ) Finden( Fenster, typeof( ToolBar ) );
+      Assert.AreEqual( "Seitenansicht", Status.Buttons[ 1 ].Text );
+      Befehl( "Angebote.Bearbeitung" ).PerformClick();
+      Bildschirm.Focus();
+      Assert.IsNull( Baum.ContextMenu );
+      Assert.AreEqual( 0, Status.Buttons.Count );
+    }
+
+    [Test]
+    public void GeänderteRolleGiltAbDemNächstenStart()
+    {
+      Starten( "admin" );
+      Befehl( "Stammdaten.Konfiguration.Berechtigungen" ).PerformClick();
+      Grid.Rows[ 2 ].Cells[ "Rolle" ].Value = "Admin";
+      Grid.CurrentCell = Grid.Rows[ 0 ].Cells[ 0 ];
+      Fenster.Dispose();
+      Neustart( "meier" );
+      Assert.IsTrue( Befehl( "Stammdaten.Konfiguration.Konstanten" ).Enabled );
     }
   }
 }

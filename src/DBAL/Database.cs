@@ -27,6 +27,13 @@ namespace DBAL
       _Tabellen[ Name ] = t;
       using ( SqliteConnection c = new SqliteConnection( _ConnectionString ) )
         new SqliteDataAdapter( "SELECT * FROM " + Name, c ).Fill( t );
+      // New rows get the next ID here, so that they can be found again to be written back.
+      DataColumn ID = t.Columns[ "ID" ];
+      if ( ID != null )
+      {
+        ID.AutoIncrement = true;
+        ID.AutoIncrementSeed = ( t.Rows.Count == 0 ) ? 1 : Convert.ToInt64( t.Compute( "MAX( ID )", "" ) ) + 1;
+      }
       t.RowChanged += new DataRowChangeEventHandler( Schreiben );
       t.RowDeleted += new DataRowChangeEventHandler( Schreiben );
       return t;
@@ -40,7 +47,7 @@ namespace DBAL
       using ( SqliteConnection c = new SqliteConnection( _ConnectionString ) )
       {
         SqliteDataAdapter a = new SqliteDataAdapter( "SELECT * FROM " + t.TableName, c );
-        new SqliteCommandBuilder( a );
+        new SqliteCommandBuilder( a ).ConflictOption = ConflictOption.OverwriteChanges;
         a.Update( new DataRow[] { e.Row } );
       }
     }

@@ -45,7 +45,7 @@ namespace DAL.Common.Reports
       y += h;
       for ( ; _Zeile < _Daten.Count && y + h <= r.Bottom; _Zeile++, y += h )
         for ( int i = 0; i < n; i++ )
-          e.Graphics.DrawString( _Daten[ _Zeile ][ i ].ToString(), _Schrift, Brushes.Black, new RectangleF( r.Left + i * w, y, w, h ) );
+          e.Graphics.DrawString( _Daten[ _Zeile ][ i ].ToString(), _Schrift, Brushes.Black, r.Left + i * w, y );
       e.HasMorePages = _Zeile < _Daten.Count;
       base.OnPrintPage( e );
     }
