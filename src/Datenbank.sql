@@ -1,4 +1,4 @@
-CREATE TABLE Benutzer ( Benutzername TEXT PRIMARY KEY, Name TEXT );
+CREATE TABLE Benutzer ( Benutzername TEXT PRIMARY KEY );
 CREATE TABLE Firma ( ID INTEGER PRIMARY KEY, Bezeichnung TEXT, TabellenPraefix TEXT, Adresstabelle TEXT,
   Artikeltabelle TEXT, Konstantentabelle TEXT, Textbausteintabelle TEXT, Lizenznehmer TEXT, Lizenzschluessel TEXT );
 CREATE TABLE Berechtigung ( ID INTEGER PRIMARY KEY, Benutzername TEXT, Firma TEXT, Rolle TEXT );
@@ -10,7 +10,7 @@ CREATE TABLE B_Konstanten ( ID INTEGER PRIMARY KEY, Bezeichnung TEXT, Wert TEXT 
 CREATE TABLE A_Aktivitaeten ( ID INTEGER PRIMARY KEY, KontaktID INTEGER, Datum DATETIME, Betreff TEXT, Benutzer TEXT );
 CREATE TABLE B_Aktivitaeten ( ID INTEGER PRIMARY KEY, KontaktID INTEGER, Datum DATETIME, Betreff TEXT, Benutzer TEXT );
 
-INSERT INTO Benutzer VALUES ( 'admin', 'Administrator' ), ( 'meier', 'Karl Meier' );
+INSERT INTO Benutzer VALUES ( 'admin' ), ( 'meier' );
 INSERT INTO Firma VALUES
   ( 1, 'Holzbau Gruber', 'A_', 'A_Adressen', 'A_Artikel', 'A_Konstanten', 'A_Textbausteine', 'Holzbau Gruber GmbH', '' ),
   ( 2, 'Gruber Montage', 'B_', 'A_Adressen', 'A_Artikel', 'B_Konstanten', 'A_Textbausteine', 'Holzbau Gruber GmbH', '' );
@@ -18,12 +18,10 @@ INSERT INTO Berechtigung VALUES
   ( 1, 'admin', 'Holzbau Gruber', 'Admin' ), ( 2, 'admin', 'Gruber Montage', 'Admin' ), ( 3, 'meier', 'Holzbau Gruber', 'Benutzer' );
 INSERT INTO A_Adressen VALUES
   ( 1, 'Schreinerei Huber', 'Landshut', 'admin' ), ( 2, 'Bauhof Weiß', 'Freising', 'meier' ), ( 3, 'Dach und Wand KG', 'Erding', 'admin' );
-INSERT INTO A_Artikel VALUES
-  ( 1, '1000', 'Fichte Latte 30x50', 1.85 ), ( 2, '1001', 'Lärche Brett 24x120', 6.40 ), ( 3, '2000', 'Holzschraube 5x60', 0.12 );
-INSERT INTO A_Textbausteine VALUES ( 1, 'Gruss', 'Mit freundlichen Grüßen' ), ( 2, 'Zahlung', 'Zahlbar innerhalb von 14 Tagen' );
+INSERT INTO A_Artikel VALUES ( 1, '1000', 'Fichte Latte 30x50', 1.85 ), ( 2, '2000', 'Holzschraube 5x60', 0.12 );
+INSERT INTO A_Textbausteine VALUES ( 1, 'Gruss', 'Mit freundlichen Grüßen' );
 INSERT INTO A_Konstanten VALUES ( 1, 'Personaldaten', 'SCANNER MOOSBURGER CS1504' ), ( 2, 'Mehrwertsteuer', '19' );
 INSERT INTO B_Konstanten VALUES ( 1, 'Personaldaten', '' ), ( 2, 'Mehrwertsteuer', '19' );
-INSERT INTO A_Aktivitaeten VALUES
-  ( 1, 1, '2026-03-02 10:00:00', 'Angebot besprochen', 'admin' ), ( 2, 2, '2026-06-15 09:30:00', 'Lieferung geklärt', 'meier' ),
-  ( 3, 3, '2026-11-20 14:00:00', 'Rückruf', 'admin' );
-INSERT INTO B_Aktivitaeten VALUES ( 1, 1, '2026-05-04 11:00:00', 'Montage geplant', 'admin' );
+INSERT INTO A_Aktivitaeten VALUES ( 1, 1, '2026-03-02', 'Angebot besprochen', 'admin' ), ( 2, 2, '2026-06-15', 'Lieferung', 'meier' ),
+  ( 3, 3, '2026-11-20', 'Rückruf', 'admin' );
+INSERT INTO B_Aktivitaeten VALUES ( 1, 1, '2026-05-04', 'Montage geplant', 'admin' );

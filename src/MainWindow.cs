@@ -78,6 +78,7 @@ namespace GalleLin
       IconResourceManager = new ResourceManager( IconResourceManagerName, Assembly.GetEntryAssembly() );
       MenuXML.Load( Assembly.GetExecutingAssembly().GetManifestResourceStream( xmlResourceName ) );
       OutlookBarXML.Load( Assembly.GetExecutingAssembly().GetManifestResourceStream( outlookbarXmlResourceName ) );
+      FirmenAuswahl.SelectedIndexChanged += new EventHandler( ChangeFirma );
 
     }
 

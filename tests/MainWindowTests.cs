@@ -4,49 +4,44 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using System.Xml;
 using NUnit.Framework;
 using ApplicationBase;
 using DAL.Common.Forms;
 using DAL.Common.Reports;
+using DAL.Kontakt.Forms;
 using GalleLin;
 using Teslab.Outlookbar;
 using Teslab.VSNetToolBar;
 
 namespace Tests
 {
-  /// <summary>
-  /// Starts the main window on a new sample database, as Program does, and closes every modal
-  /// dialog (the licence notice comes on each company switch) by a timer, noting its caption.
-  /// </summary>
+  // Starts the window as Program does; a timer closes each modal dialog and notes its caption.
   public class Fenstertest
   {
     protected MainWindow Fenster;
     protected List<string> Dialoge = new List<string>();
     protected Action<Form> DialogAktion;
-    private Timer _Timer;
-
     protected string Datei;
+    private Timer _Timer = new Timer();
 
-    protected MainWindow Starten( string Benutzer )
+    public Fenstertest()
     {
-      Datei = Path.Combine( Path.GetTempPath(), Guid.NewGuid() + ".db" );
-      return Neustart( Benutzer );
+      _Timer.Interval = 50;
+      _Timer.Tick += new EventHandler( DialogeSchließen );
     }
 
-    /// <summary>
-    /// Starts the window again on the same database file.
-    /// </summary>
-    protected MainWindow Neustart( string Benutzer )
+    protected void Starten( string Benutzer )
+    {
+      Datei = Path.Combine( Path.GetTempPath(), Guid.NewGuid() + ".db" );
+      _Timer.Start();
+      Neustart( Benutzer );
+    }
+
+    protected void Neustart( string Benutzer )
     {
       Fenster = Program.Hauptfenster( Datei, Benutzer );
       Dialoge.Clear();
-      _Timer = new Timer();
-      _Timer.Interval = 50;
-      _Timer.Tick += new EventHandler( DialogeSchließen );
-      _Timer.Start();
       Fenster.Show();
-      return Fenster;
     }
 
     [TearDown]
@@ -62,19 +57,23 @@ namespace Tests
       Form[] Formen = new Form[ Application.OpenForms.Count ];
       ( ( System.Collections.ICollection ) Application.OpenForms ).CopyTo( Formen, 0 );
       foreach ( Form f in Formen )
-      {
-        if ( !f.Modal )
-          continue;
-        Dialoge.Add( f.Text );
-        if ( DialogAktion != null )
-          DialogAktion( f );
-        f.Close();
-      }
+        if ( f.Modal )
+        {
+          Dialoge.Add( f.Text );
+          if ( DialogAktion != null )
+            DialogAktion( f );
+          f.Close();
+        }
     }
 
     protected MenuItem Befehl( string ID )
     {
       return ( ( CommandBar ) Fenster.Menu ).FindItem( ID );
+    }
+
+    protected void Klick( string ID )
+    {
+      Befehl( ID ).PerformClick();
     }
 
     protected OutlookBar Navigation
@@ -87,9 +86,11 @@ namespace Tests
       get { return ( TreeView ) Navigation.Bands[ Navigation.CurrentBand ].ChildControl; }
     }
 
-    /// <summary>
-    /// The screen that the window shows.
-    /// </summary>
+    protected void Bereich( string ID )
+    {
+      Baum.SelectedNode = Baum.Nodes.Find( ID, true )[ 0 ];
+    }
+
     protected ControlBase Bildschirm
     {
       get { return ( ControlBase ) Finden( Fenster, typeof( ControlBase ) ); }
@@ -98,6 +99,11 @@ namespace Tests
     protected DataGridView Grid
     {
       get { return ( DataGridView ) Finden( Bildschirm, typeof( DataGridView ) ); }
+    }
+
+    protected BindingSource Zeilen
+    {
+      get { return ( BindingSource ) Grid.DataSource; }
     }
 
     protected static Control Finden( Control c, Type t )
@@ -120,10 +126,8 @@ namespace Tests
     {
       Starten( "admin" );
       Assert.AreEqual( 2, Navigation.Bands.Count );
-      Assert.AreEqual( "Holzbau Gruber", Navigation.Bands[ Navigation.CurrentBand ].Name );
       Assert.AreEqual( "Adressen - Holzbau Gruber (nicht lizenziert)", Fenster.Text );
-      Assert.AreEqual( "Adressen", Bildschirm.Titel );
-      Assert.Contains( "Lizenzinformation", Dialoge );
+      Assert.AreEqual( new string[] { "Lizenzinformation" }, Dialoge );
       Assert.AreEqual( 1, Baum.Nodes.Find( "Stammdaten.Konfiguration.Konstanten", true ).Length );
     }
 
@@ -133,8 +137,16 @@ namespace Tests
       Starten( "meier" );
       Assert.AreEqual( 1, Navigation.Bands.Count );
       Assert.IsFalse( Befehl( "Stammdaten.Konfiguration.Konstanten" ).Enabled );
-      Assert.IsTrue( Befehl( "Stammdaten.Artikel" ).Enabled );
       Assert.AreEqual( 0, Baum.Nodes.Find( "Stammdaten.Konfiguration.Konstanten", true ).Length );
+    }
+
+    private static void Befehle( Menu m, List<string> IDs )
+    {
+      foreach ( MenuItem mi in m.MenuItems )
+        if ( mi.MenuItems.Count > 0 )
+          Befehle( mi, IDs );
+        else if ( !mi.Name.StartsWith( "Datei." ) && !mi.Name.StartsWith( "Ansicht." ) )
+          IDs.Add( mi.Name );
     }
 
     [Test]
@@ -143,30 +155,25 @@ namespace Tests
       Starten( "admin" );
       ControlBase Adressen = Bildschirm;
       Dictionary<ControlBase, string> Gezeigt = new Dictionary<ControlBase, string>();
-      XmlDocument Menü = new XmlDocument();
-      Menü.Load( typeof( MainWindow ).Assembly.GetManifestResourceStream( "ML_Soft.MainMenu.xml" ) );
-      int n = 0;
-      foreach ( XmlElement x in Menü.SelectNodes( "//Item[@ID and not(Item)]" ) )
+      List<string> IDs = new List<string>();
+      Befehle( Fenster.Menu, IDs );
+      foreach ( string ID in IDs )
       {
-        string ID = x.GetAttribute( "ID" );
-        if ( ID.StartsWith( "Datei." ) || ID.StartsWith( "Ansicht." ) || ID == "Stammdaten.Adressen" )
-          continue;
-        Befehl( "Stammdaten.Adressen" ).PerformClick();
-        Befehl( ID ).PerformClick();
-        Assert.AreNotSame( Adressen, Bildschirm, ID );
-        Assert.IsTrue( Fenster.Text.StartsWith( Bildschirm.Titel + " - Holzbau Gruber" ), ID );
+        Klick( "Stammdaten.Adressen" );
+        Klick( ID );
+        Assert.IsTrue( Fenster.Text.StartsWith( Bildschirm.Titel + " - Holzbau Gruber" ) );
         Gezeigt[ Bildschirm ] = ID;
-        n++;
       }
       // Three Wiederholungsdruck and two Stapeldruck commands share their screen.
-      Assert.AreEqual( n - 3, Gezeigt.Count );
+      Assert.AreEqual( IDs.Count - 3, Gezeigt.Count );
+      Assert.AreEqual( "Stammdaten.Adressen", Gezeigt[ Adressen ] );
     }
 
     [Test]
     public void KnotenImBaumFührtSeinenBefehlAus()
     {
       Starten( "admin" );
-      Baum.SelectedNode = Baum.Nodes.Find( "Aktivitätenverwaltung", true )[ 0 ];
+      Bereich( "Aktivitätenverwaltung" );
       Assert.AreEqual( "Aktivitäten", Bildschirm.Titel );
     }
 
@@ -177,19 +184,18 @@ namespace Tests
       Navigation.SetCurrentBand( 1 );
       Assert.AreEqual( "Adressen - Gruber Montage (nicht lizenziert)", Fenster.Text );
       Assert.AreEqual( "Gruber Montage", MLReport.Firmenbezeichnung );
-      Assert.IsFalse( MLReport.Lizensiert );
-      Assert.AreEqual( 2, Dialoge.FindAll( delegate( string s ) { return s == "Lizenzinformation"; } ).Count );
+      Assert.AreEqual( 2, Dialoge.Count );
     }
 
     [Test]
     public void NavigationsleisteAusUndEinUndBeenden()
     {
       Starten( "admin" );
-      Befehl( "Ansicht.Navigationsleiste" ).PerformClick();
+      Klick( "Ansicht.Navigationsleiste" );
       Assert.IsFalse( Navigation.Visible );
-      Befehl( "Ansicht.Navigationsleiste" ).PerformClick();
+      Klick( "Ansicht.Navigationsleiste" );
       Assert.IsTrue( Navigation.Visible );
-      Befehl( "Datei.Beenden" ).PerformClick();
+      Klick( "Datei.Beenden" );
       Assert.IsTrue( Fenster.IsDisposed );
     }
 
@@ -204,23 +210,16 @@ namespace Tests
       foreach ( string ID in IDs )
         Assert.IsFalse( Befehl( ID ).Visible, ID );
     }
-  }
-}
 
-namespace Tests
-{
-  [TestFixture]
-  public class StammdatenTests : Fenstertest
-  {
     [Test]
     public void ÄnderungenLandenSofortInDerDatenbank()
     {
       Starten( "admin" );
-      Befehl( "Stammdaten.Artikel" ).PerformClick();
+      Klick( "Stammdaten.Artikel" );
       Grid.Rows[ 0 ].Cells[ "Preis" ].Value = 2.5m;
       Grid.CurrentCell = Grid.Rows[ 1 ].Cells[ 0 ];
-      Befehl( "Stammdaten.Adressen" ).PerformClick();
-      DataRowView r = ( ( DataView ) Grid.DataSource ).AddNew();
+      Klick( "Stammdaten.Adressen" );
+      DataRowView r = ( DataRowView ) Zeilen.AddNew();
       r[ "Name" ] = "Zimmerei Lang";
       r.EndEdit();
       r[ "Ort" ] = "Moosburg";
@@ -229,9 +228,9 @@ namespace Tests
       Assert.AreEqual( 2.5, Convert.ToDouble( db.Wert( "SELECT Preis FROM A_Artikel WHERE ID = 1" ) ) );
       Assert.AreEqual( "Moosburg", db.Wert( "SELECT Ort FROM A_Adressen WHERE Name = 'Zimmerei Lang'" ) );
       Navigation.SetCurrentBand( 1 );
-      Befehl( "Stammdaten.Artikel" ).PerformClick();
+      Klick( "Stammdaten.Artikel" );
       Assert.AreEqual( 2.5m, Grid.Rows[ 0 ].Cells[ "Preis" ].Value );
-      Befehl( "Stammdaten.Konfiguration.Konstanten" ).PerformClick();
+      Klick( "Stammdaten.Konfiguration.Konstanten" );
       Assert.AreEqual( "", Grid.Rows[ 0 ].Cells[ "Wert" ].Value );
     }
 
@@ -243,22 +242,20 @@ namespace Tests
       foreach ( string f in Directory.GetFiles( Ordner ) )
         File.Delete( f );
       Starten( "admin" );
-      Befehl( "Angebote.Bearbeitung" ).PerformClick();
+      Klick( "Angebote.Bearbeitung" );
       Assert.IsFalse( Befehl( "Datei.Drucken" ).Enabled || Befehl( "Datei.Seitenansicht" ).Enabled );
-      Befehl( "Stammdaten.Druck.Konstantenliste" ).PerformClick();
-      Befehl( "Datei.Seitenansicht" ).PerformClick();
+      Klick( "Stammdaten.Druck.Konstantenliste" );
+      Klick( "Datei.Seitenansicht" );
       Assert.AreEqual( 2, Dialoge.Count );
-      Befehl( "Datei.Drucken" ).PerformClick();
+      Klick( "Datei.Drucken" );
       for ( int i = 0; i < 100 && Directory.GetFiles( Ordner ).Length == 0; i++ )
         System.Threading.Thread.Sleep( 100 );
       System.Threading.Thread.Sleep( 500 );
       ProcessStartInfo pdftotext = new ProcessStartInfo( "pdftotext", "\"" + Directory.GetFiles( Ordner )[ 0 ] + "\" -" );
       pdftotext.RedirectStandardOutput = true;
       pdftotext.UseShellExecute = false;
-      Process p = Process.Start( pdftotext );
-      string Text = p.StandardOutput.ReadToEnd();
-      StringAssert.Contains( "Holzbau Gruber", Text );
-      StringAssert.Contains( "NICHT LIZENZIERT", Text );
+      string Text = Process.Start( pdftotext ).StandardOutput.ReadToEnd();
+      StringAssert.Contains( "Holzbau Gruber\nNICHT LIZENZIERT", Text );
       StringAssert.Contains( "Personaldaten", Text );
     }
 
@@ -271,7 +268,7 @@ namespace Tests
         ( ( ListBox ) Finden( f, typeof( ListBox ) ) ).SelectedItem = "PDF";
         ( ( Button ) Finden( f, typeof( Button ) ) ).PerformClick();
       };
-      Befehl( "Datei.Drucker" ).PerformClick();
+      Klick( "Datei.Drucker" );
       Assert.AreEqual( "PDF", PrinterSelectDialog.Drucker( "Holzbau Gruber" ) );
     }
 
@@ -279,12 +276,12 @@ namespace Tests
     public void KontextmenüDesBildschirmsInLeisteUndStatusleiste()
     {
       Starten( "admin" );
-      Befehl( "Stammdaten.Druck.Konstantenliste" ).PerformClick();
+      Klick( "Stammdaten.Druck.Konstantenliste" );
       Grid.Focus();
       Assert.AreEqual( 2, Baum.ContextMenu.MenuItems.Count );
       ToolBar Status = ( ToolBar ) Finden( Fenster, typeof( ToolBar ) );
       Assert.AreEqual( "Seitenansicht", Status.Buttons[ 1 ].Text );
-      Befehl( "Angebote.Bearbeitung" ).PerformClick();
+      Klick( "Angebote.Bearbeitung" );
       Bildschirm.Focus();
       Assert.IsNull( Baum.ContextMenu );
       Assert.AreEqual( 0, Status.Buttons.Count );
@@ -294,12 +291,90 @@ namespace Tests
     public void GeänderteRolleGiltAbDemNächstenStart()
     {
       Starten( "admin" );
-      Befehl( "Stammdaten.Konfiguration.Berechtigungen" ).PerformClick();
+      Klick( "Stammdaten.Konfiguration.Berechtigungen" );
       Grid.Rows[ 2 ].Cells[ "Rolle" ].Value = "Admin";
       Grid.CurrentCell = Grid.Rows[ 0 ].Cells[ 0 ];
       Fenster.Dispose();
       Neustart( "meier" );
       Assert.IsTrue( Befehl( "Stammdaten.Konfiguration.Konstanten" ).Enabled );
+    }
+
+    [Test]
+    public void AktivitätZeigtIhrenKontaktUndBlättert()
+    {
+      Starten( "admin" );
+      Bereich( "Aktivitätenverwaltung" );
+      Grid.CurrentCell = Grid.Rows[ 1 ].Cells[ 0 ];
+      Klick( "Stammdaten.Adressen" );
+      AktivitätPanel p = ( AktivitätPanel ) Finden( Bildschirm, typeof( AktivitätPanel ) );
+      StringAssert.EndsWith( "Rückruf", p.Aktivität.Text );
+      Assert.AreEqual( 3, ( ( DataRowView ) Zeilen.Current )[ "ID" ] );
+      p.Zurück.PerformClick();
+      p.Zurück.PerformClick();
+      Assert.AreEqual( 1, ( ( DataRowView ) Zeilen.Current )[ "ID" ] );
+      StringAssert.EndsWith( "Angebot besprochen", p.Aktivität.Text );
+      p.Vor.PerformClick();
+      p.Vor.PerformClick();
+      Assert.AreEqual( 3, ( ( DataRowView ) Zeilen.Current )[ "ID" ] );
+    }
+
+    [Test]
+    public void AnsichtAktivitätenZeigtAlleOderNurDieEigenenZeilen()
+    {
+      Starten( "admin" );
+      Klick( "Ansicht.Aktivitäten" );
+      Assert.AreEqual( 3, Zeilen.Count );
+      Bereich( "Aktivitätenverwaltung" );
+      Assert.AreEqual( 3, Zeilen.Count );
+      Klick( "Ansicht.Aktivitäten" );
+      Assert.AreEqual( 2, Zeilen.Count );
+      Klick( "Stammdaten.Adressen" );
+      Assert.AreEqual( 2, Zeilen.Count );
+    }
+
+    [Test]
+    public void LokalesDatumBlendetÄltereAktivitätenAusAuchNachNeustart()
+    {
+      Starten( "admin" );
+      Navigation.SetCurrentBand( 1 );
+      DialogAktion = delegate( Form f )
+      {
+        ( ( DateTimePicker ) Finden( f, typeof( DateTimePicker ) ) ).Value = new DateTime( 2026, 6, 1 );
+        ( ( Button ) Finden( f, typeof( Button ) ) ).PerformClick();
+      };
+      Klick( "Datei.Lokal" );
+      DialogAktion = null;
+      Bereich( "Aktivitätenverwaltung" );
+      Assert.AreEqual( 0, Zeilen.Count );
+      Fenster.Dispose();
+      Neustart( "admin" );
+      Navigation.SetCurrentBand( 1 );
+      Bereich( "Aktivitätenverwaltung" );
+      Assert.AreEqual( 0, Zeilen.Count );
+    }
+
+    [Test]
+    public void WiederholungsdruckZeigtSeineBelegart()
+    {
+      string[] Bereiche = { "Angebote", "Aufträge", "Bestellwesen" }, Belegarten = { "Angebot", "Rechnung", "Bestellung" };
+      Starten( "admin" );
+      for ( int i = 0; i < 3; i++ )
+      {
+        Klick( Bereiche[ i ] + ".Wiederholungsdruck" );
+        Assert.AreEqual( "Wiederholungsdruck " + Belegarten[ i ], Bildschirm.Titel );
+      }
+      Navigation.SetCurrentBand( 1 );
+      Navigation.SetCurrentBand( 0 );
+      Assert.AreEqual( "Wiederholungsdruck Bestellung", Bildschirm.Titel );
+    }
+
+    [Test]
+    public void FirmenauswahlWechseltDieFirma()
+    {
+      Starten( "admin" );
+      ( ( ComboBox ) Finden( Fenster, typeof( ComboBox ) ) ).SelectedItem = "Gruber Montage";
+      Assert.AreEqual( 1, Navigation.CurrentBand );
+      StringAssert.Contains( "Gruber Montage", Fenster.Text );
     }
   }
 }

@@ -6,17 +6,16 @@ namespace ApplicationBase
 {
   public class ControlBase : UserControl
   {
-    private string _Titel;
+    public string Titel;
+
+    public ControlBase()
+    {
+      Titel = GetType().Name;
+    }
 
     public virtual bool Printable
     {
       get { return false; }
-    }
-
-    public string Titel
-    {
-      get { return ( _Titel == null ) ? GetType().Name : _Titel; }
-      set { _Titel = value; }
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ using Teslab.VSNetToolBar;
 
 namespace ApplicationBase
 {
-  public class MainWindowFrame : Form
+  public abstract class MainWindowFrame : Form
   {
     protected DBAL.Database _Database;
     protected MasterDaten _MasterDaten;
@@ -21,6 +21,7 @@ namespace ApplicationBase
     protected ResourceManager IconResourceManager;
     protected CommandBar MainMenuToolBar;
     protected OutlookBar OutlookBar = new OutlookBar();
+    protected ComboBox FirmenAuswahl = new ComboBox();
     private Panel _Inhalt = new Panel();
     private ToolBar _StatusToolBar = new ToolBar();
     private bool _KnotenGewählt;
@@ -56,25 +57,25 @@ namespace ApplicationBase
       MenuReader.CreateMenuItems( MainMenuToolBar, MainMenuToolBar, MenuXML.DocumentElement, new EventHandler( MenuItemHandler ) );
       Menu = MainMenuToolBar;
       Controls.Add( MainMenuToolBar.ToolBar );
+      FirmenAuswahl.DropDownStyle = ComboBoxStyle.DropDownList;
+      FirmenAuswahl.Dock = DockStyle.Right;
+      foreach ( string Firma in FirmenControls.Keys )
+        FirmenAuswahl.Items.Add( Firma );
+      MainMenuToolBar.ToolBar.Controls.Add( FirmenAuswahl );
       InitializeOutlookbar();
       OutlookBar.SetCurrentBand( 0 );
       MenuItem_Click( "MainWindow.Load", e );
       base.OnLoad( e );
     }
 
-    protected virtual string GetSecurity( ApplicationControls ac )
-    {
-      return "";
-    }
+    protected abstract string GetSecurity( ApplicationControls ac );
 
     protected virtual string GetHeaderText( ControlBase c )
     {
       return c.Titel;
     }
 
-    protected virtual void InitializeApplicationControls( FirmaItemView f )
-    {
-    }
+    protected abstract void InitializeApplicationControls( FirmaItemView f );
 
     protected virtual void InitializeOutlookbar()
     {
@@ -86,17 +87,10 @@ namespace ApplicationBase
         Close();
     }
 
-    protected virtual void OutlookbarChanged( string BandName )
-    {
-    }
+    protected abstract void OutlookbarChanged( string BandName );
 
-    protected virtual void UpdateMenuBarView( ControlBase CurrentActiveControl )
-    {
-    }
+    protected abstract void UpdateMenuBarView( ControlBase CurrentActiveControl );
 
-    /// <summary>
-    /// Shows one button per item of the context menu that the current band holds.
-    /// </summary>
     protected virtual void UpdateStatusToolBar( object sender, EventArgs e )
     {
       _StatusToolBar.Buttons.Clear();
@@ -124,9 +118,6 @@ namespace ApplicationBase
         FocusFolgen( k );
     }
 
-    /// <summary>
-    /// Makes the keyed screen of these controls the current one and shows it.
-    /// </summary>
     protected void SwitchTo( ApplicationControls ac, object Key, EventArgs e )
     {
       ControlBase c = ac[ Key ];

@@ -7,7 +7,8 @@ namespace ApplicationBase
 {
   /// <summary>
   /// Reads menu XML: Item elements with ID, Text (else the ID's last part), and optionally Icon,
-  /// Security (roles separated by ';', none: every role) and Checked.
+  /// Security (roles separated by ';', none: every role) and Checked. In the main menu an ID
+  /// continues the ID of the item it stands in.
   /// </summary>
   public class MenuReader
   {
@@ -29,7 +30,8 @@ namespace ApplicationBase
     {
       foreach ( XmlElement x in Element.SelectNodes( "Item" ) )
       {
-        MenuItem mi = Bar.Add( Parent, x.GetAttribute( "ID" ), Text( x ), x.GetAttribute( "Icon" ), x.GetAttribute( "Security" ) );
+        string ID = ( string.IsNullOrEmpty( Parent.Name ) || x.GetAttribute( "ID" ) == "" ) ? x.GetAttribute( "ID" ) : Parent.Name + "." + x.GetAttribute( "ID" );
+        MenuItem mi = Bar.Add( Parent, ID, Text( x ), x.GetAttribute( "Icon" ), x.GetAttribute( "Security" ) );
         mi.Checked = x.GetAttribute( "Checked" ) == "true";
         CreateMenuItems( Bar, mi, x, Click );
         if ( mi.MenuItems.Count == 0 )

@@ -52,9 +52,6 @@ namespace DBAL
       }
     }
 
-    /// <summary>
-    /// The first value of a query, with @p0, @p1, ... taken from Werte; null where there is none.
-    /// </summary>
     public object Wert( string Sql, params object[] Werte )
     {
       using ( SqliteConnection c = new SqliteConnection( _ConnectionString ) )

@@ -8,22 +8,18 @@ namespace Teslab.Outlookbar
 {
   public class OutlookBarBand
   {
-    public string Name, Security;
+    public string Name;
     public Control ChildControl;
 
     public OutlookBarBand( string Name, string Security, Control ChildControl )
     {
       this.Name = Name;
-      this.Security = Security;
       this.ChildControl = ChildControl;
     }
   }
 
   public class OutlookBar : Panel
   {
-    /// <summary>
-    /// The headers show from the next SetCurrentBand on.
-    /// </summary>
     public List<OutlookBarBand> Bands = new List<OutlookBarBand>();
     public event EventHandler CurrentBandChanged;
     private int _CurrentBand = -1;

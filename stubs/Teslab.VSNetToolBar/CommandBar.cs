@@ -20,9 +20,6 @@ namespace Teslab.VSNetToolBar
       ToolBar.ButtonClick += new ToolBarButtonClickEventHandler( ToolBarButtonClick );
     }
 
-    /// <summary>
-    /// True where the security list is empty or names the role.
-    /// </summary>
     public static bool Permitted( string Security, string Role )
     {
       return Security == "" || ( ";" + Security + ";" ).IndexOf( ";" + Role + ";" ) != -1;

@@ -1,3 +1,4 @@
+using System;
 using ApplicationBase;
 using DAL.Firmendaten;
 using DAL.Auftrag;
@@ -24,6 +25,13 @@ namespace DAL.Auftragsbearbeitung.Forms
   {
     public WiederholungsdruckControl( FirmenDaten FirmenDaten )
     {
+    }
+
+    public override void Aktivieren( EventArgs e )
+    {
+      WiederholungsdruckEventArg w = e as WiederholungsdruckEventArg;
+      if ( w != null )
+        Titel = "Wiederholungsdruck " + w.Belegart;
     }
   }
 

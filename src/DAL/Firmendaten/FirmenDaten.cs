@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Win32;
 using DBAL;
 using DAL.Common;
 using DAL.Masterdaten;
@@ -18,9 +19,6 @@ namespace DAL.Firmendaten
       Lizensiert = Lizenzierung.Schluesselpruefung.Pruefen( f.Bezeichnung, f.Lizenznehmer, f.Lizenzschluessel );
     }
 
-    /// <summary>
-    /// Empty only when the company is licensed.
-    /// </summary>
     public string LizenzText
     {
       get { return Lizensiert ? "" : "(nicht lizenziert)"; }
@@ -35,6 +33,7 @@ namespace DAL.Firmendaten
     public string Bezeichnung, Benutzer, Benutzerrolle;
     public Lizenz Lizenz;
     public DateTime DatenAnzeigenAb = DateTime.MinValue;
+    public const string Schlüssel = @"HKEY_CURRENT_USER\Software\ML_Soft\";
     public event EventHandler BenutzerfilterChanged;
     private string _Benutzerfilter;
 
@@ -48,6 +47,9 @@ namespace DAL.Firmendaten
       _Benutzerfilter = Benutzername;
       Benutzerrolle = MasterDaten.Rolle( Benutzername, f.Bezeichnung );
       Lizenz = new Lizenz( f );
+      object Ab = Registry.GetValue( Schlüssel + Bezeichnung, "DatenAnzeigenAb", null );
+      if ( Ab != null )
+        DatenAnzeigenAb = DateTime.Parse( ( string ) Ab );
     }
 
     /// <summary>
@@ -64,9 +66,6 @@ namespace DAL.Firmendaten
       }
     }
 
-    /// <summary>
-    /// The value of that row of the company's constants, "" where there is none.
-    /// </summary>
     public string Projektschalter( ProjektschalterID ID )
     {
       object o = Database.Wert( "SELECT Wert FROM " + Tabellennamen.Konstantentabelle + " WHERE Bezeichnung = @p0", ID.ToString() );

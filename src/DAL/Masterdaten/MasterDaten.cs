@@ -59,9 +59,6 @@ namespace DAL.Masterdaten
       return ( o == null ) ? null : new BenutzerItemView( ( string ) o );
     }
 
-    /// <summary>
-    /// The user's role in the company, "*" where there is none.
-    /// </summary>
     public string Rolle( string Benutzername, string Firma )
     {
       object o = _Database.Wert( "SELECT Rolle FROM Berechtigung WHERE Benutzername = @p0 AND Firma = @p1", Benutzername, Firma );

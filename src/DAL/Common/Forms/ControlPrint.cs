@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ApplicationBase;
 using DAL.Common.Reports;
 using DAL.Firmendaten;
+using DAL.Kontakt;
 
 namespace DAL.Common.Forms
 {
@@ -11,6 +12,7 @@ namespace DAL.Common.Forms
   {
     protected FirmenDaten FirmenDaten;
     protected DataView Ansicht;
+    protected BindingSource Quelle;
     protected DataGridView Grid = new DataGridView();
 
     public ControlPrint( FirmenDaten FirmenDaten, string Tabelle, string Titel )
@@ -18,12 +20,19 @@ namespace DAL.Common.Forms
       this.FirmenDaten = FirmenDaten;
       this.Titel = Titel;
       Ansicht = new DataView( FirmenDaten.Database.Tabelle( Tabelle ) );
-      Grid.DataSource = Ansicht;
+      Quelle = new BindingSource( Ansicht, "" );
+      Grid.DataSource = Quelle;
       Grid.Dock = DockStyle.Fill;
       Controls.Add( Grid );
       ContextMenu = new ContextMenu( new MenuItem[] {
         new MenuItem( "Drucken", new EventHandler( Print ) ),
         new MenuItem( "Seitenansicht", new EventHandler( PrintPreview ) ) } );
+    }
+
+    protected string Benutzerzeilen()
+    {
+      string b = FirmenDaten.Benutzerfilter;
+      return ( b == KontaktItemView.AlleAdressen ) ? "" : "Benutzer = '" + b.Replace( "'", "''" ) + "'";
     }
 
     public override bool Printable

@@ -2,6 +2,7 @@ using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using DAL.Firmendaten;
 
 namespace DAL.Common.Forms
 {
@@ -29,13 +30,13 @@ namespace DAL.Common.Forms
 
     public static string Drucker( string Firma )
     {
-      return ( string ) Registry.GetValue( @"HKEY_CURRENT_USER\Software\ML_Soft\" + Firma, "Drucker", null );
+      return ( string ) Registry.GetValue( FirmenDaten.Schlüssel + Firma, "Drucker", null );
     }
 
     private void OkClick( object sender, EventArgs e )
     {
       if ( _Liste.SelectedItem != null )
-        Registry.SetValue( @"HKEY_CURRENT_USER\Software\ML_Soft\" + _Firma, "Drucker", _Liste.SelectedItem );
+        Registry.SetValue( FirmenDaten.Schlüssel + _Firma, "Drucker", _Liste.SelectedItem );
       Close();
     }
   }

@@ -18,7 +18,6 @@ namespace DAL.Common.Reports
     {
       _Titel = Titel;
       _Daten = Daten;
-      DocumentName = Titel;
     }
 
     protected override void OnBeginPrint( PrintEventArgs e )
