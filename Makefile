@@ -13,8 +13,9 @@ build/ML_Soft.MenuIcons.resources: src/MenuIcons.resx src/icons/*.png
 build/Tests.dll: build/GalleLin.exe $(wildcard tests/*.cs)
 	mcs -target:library -codepage:utf8 -out:$@ $(REFS) -r:build/GalleLin.exe $(shell pkg-config --libs nunit) tests/*.cs
 
+# The tests keep their settings in a home of their own; cups-pdf prints to the user's ~/PDF.
 test: build/Tests.dll
-	cd build && xvfb-run -a nunit-console -nologo -domain=None Tests.dll
+	cd build && PDF=$$HOME/PDF HOME=$$(mktemp -d) xvfb-run -a nunit-console -nologo -domain=None Tests.dll
 
 run: build/GalleLin.exe
 	cd build && mono GalleLin.exe admin

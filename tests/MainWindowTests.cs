@@ -237,7 +237,7 @@ namespace Tests
     [Test]
     public void KonstantenlisteInDerVorschauUndAlsPdf()
     {
-      string Ordner = Path.Combine( Environment.GetEnvironmentVariable( "HOME" ), "PDF" );
+      string Ordner = Environment.GetEnvironmentVariable( "PDF" );
       Directory.CreateDirectory( Ordner );
       foreach ( string f in Directory.GetFiles( Ordner ) )
         File.Delete( f );
