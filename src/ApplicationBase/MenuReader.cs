@@ -30,7 +30,9 @@ namespace ApplicationBase
     {
       foreach ( XmlElement x in Element.SelectNodes( "Item" ) )
       {
-        string ID = ( string.IsNullOrEmpty( Parent.Name ) || x.GetAttribute( "ID" ) == "" ) ? x.GetAttribute( "ID" ) : Parent.Name + "." + x.GetAttribute( "ID" );
+        string ID = x.GetAttribute( "ID" );
+        if ( ID != "" && !string.IsNullOrEmpty( Parent.Name ) )
+          ID = Parent.Name + "." + ID;
         MenuItem mi = Bar.Add( Parent, ID, Text( x ), x.GetAttribute( "Icon" ), x.GetAttribute( "Security" ) );
         mi.Checked = x.GetAttribute( "Checked" ) == "true";
         CreateMenuItems( Bar, mi, x, Click );
