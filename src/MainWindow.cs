@@ -266,7 +266,7 @@ namespace GalleLin
         string Security = GetSecurity( FirmaControls );
         TreeNode[] nodes = MenuReader.CreateTreeViewItems( RootNode, OutlookBarXML.DocumentElement, Security );
         tv.Nodes.AddRange( nodes );
-        tv.AfterSelect += new TreeViewEventHandler( TreeViewTreeViewAfterSelectHandler );
+        tv.AfterSelect += new TreeViewEventHandler( TreeViewAfterSelectHandler );
         tv.Click += new System.EventHandler( TreeViewClickHandler );
         // The tree starts collapsed for every company.
         tv.CollapseAll();

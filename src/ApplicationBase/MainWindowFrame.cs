@@ -129,7 +129,7 @@ namespace ApplicationBase
       UpdateMenuBarView( c );
     }
 
-    protected void TreeViewTreeViewAfterSelectHandler( object sender, TreeViewEventArgs e )
+    protected void TreeViewAfterSelectHandler( object sender, TreeViewEventArgs e )
     {
       _KnotenGewählt = true;
       MenuItem_Click( e.Node.Name, e );
