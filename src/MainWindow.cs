@@ -305,7 +305,7 @@ namespace GalleLin
           break;
         case "Ansicht.Aktivitäten":
         {
-          MenuItem mi = ( MenuItem )MainMenuToolBar.FindItem( ID );
+          MenuItem mi = MainMenuToolBar.FindItem( ID );
           mi.Checked = !mi.Checked;
           FirmenDaten fd = ( ( FirmaControls ) _AktuelleControls ).FirmenDaten;
           // When the item is checked, all addresses are shown. When it is unchecked, the filter is
@@ -315,7 +315,7 @@ namespace GalleLin
         }
         case "Ansicht.Navigationsleiste":
         {
-          MenuItem mi = ( MenuItem )MainMenuToolBar.FindItem( ID );
+          MenuItem mi = MainMenuToolBar.FindItem( ID );
           mi.Checked = !mi.Checked;
           OutlookBar.Visible = mi.Checked;
           break;
@@ -668,36 +668,36 @@ namespace GalleLin
 
     protected override void UpdateMenuBarView( ControlBase CurrentActiveControl )
     {
-      ( ( MenuItem )MainMenuToolBar.FindItem( "Datei.Drucken" ) ).Enabled = CurrentActiveControl.Printable;
-      ( ( MenuItem )MainMenuToolBar.FindItem( "Datei.Seitenansicht" ) ).Enabled = CurrentActiveControl.Printable;
+      MainMenuToolBar.FindItem( "Datei.Drucken" ).Enabled = CurrentActiveControl.Printable;
+      MainMenuToolBar.FindItem( "Datei.Seitenansicht" ).Enabled = CurrentActiveControl.Printable;
       //Für Scanner Export wird die Freischaltung benötigt
       FirmenDaten fd = ( ( FirmaControls ) _AktuelleControls ).FirmenDaten;
       // The switch is matched as a substring and case-sensitively. Any Personaldaten value
       // containing "SCANNER" shows the item. The same applies to "MOOSBURGER" and "CS1504" below.
       if (fd.Projektschalter(DAL.Konstante.ProjektschalterID.Personaldaten ).IndexOf( "SCANNER" ) != - 1 )
       {
-        ( ( MenuItem )MainMenuToolBar.FindItem( "Daten.ExportScannerArtikeldatei" ) ).Visible = true;
+        MainMenuToolBar.FindItem( "Daten.ExportScannerArtikeldatei" ).Visible = true;
       }
       else
       {
-        ( ( MenuItem )MainMenuToolBar.FindItem( "Daten.ExportScannerArtikeldatei" ) ).Visible = false;
+        MainMenuToolBar.FindItem( "Daten.ExportScannerArtikeldatei" ).Visible = false;
       }
       if ( fd.Projektschalter(DAL.Konstante.ProjektschalterID.Personaldaten ).IndexOf( "MOOSBURGER" ) != - 1 )
       {
-        ( ( MenuItem )MainMenuToolBar.FindItem( "Datenservice.MoosburgerExcelVerarbeitung" ) ).Visible = true;
+        MainMenuToolBar.FindItem( "Datenservice.MoosburgerExcelVerarbeitung" ).Visible = true;
       }
       else
       {
-        ( ( MenuItem )MainMenuToolBar.FindItem( "Datenservice.MoosburgerExcelVerarbeitung" ) ).Visible = false;
+        MainMenuToolBar.FindItem( "Datenservice.MoosburgerExcelVerarbeitung" ).Visible = false;
       }
 
       if ( fd.Projektschalter(DAL.Konstante.ProjektschalterID.Personaldaten ).IndexOf( "CS1504" ) != - 1 )
       {
-        ( ( MenuItem )MainMenuToolBar.FindItem( "Datenservice.BarcodeCS1504Einlesen" ) ).Visible = true;
+        MainMenuToolBar.FindItem( "Datenservice.BarcodeCS1504Einlesen" ).Visible = true;
       }
       else
       {
-        ( ( MenuItem )MainMenuToolBar.FindItem( "Datenservice.BarcodeCS1504Einlesen" ) ).Visible = false;
+        MainMenuToolBar.FindItem( "Datenservice.BarcodeCS1504Einlesen" ).Visible = false;
       }
     }
 
