@@ -6,7 +6,7 @@ using DAL.Stammdaten;
 
 namespace DAL.Common.Forms
 {
-  public class LocalSettingsDialog : Form
+  public class LocalSettingsDialog : EinstellungenDialog
   {
     private FirmenDaten _FirmenDaten;
     private DateTimePicker _DatenAnzeigenAb = new DateTimePicker();
@@ -18,17 +18,11 @@ namespace DAL.Common.Forms
       if ( FirmenDaten.DatenAnzeigenAb > _DatenAnzeigenAb.MinDate )
         _DatenAnzeigenAb.Value = FirmenDaten.DatenAnzeigenAb;
       _DatenAnzeigenAb.Dock = DockStyle.Top;
-      Button ok = new Button();
-      ok.Text = "OK";
-      ok.Dock = DockStyle.Bottom;
-      ok.Click += new EventHandler( OkClick );
-      Controls.Add( _DatenAnzeigenAb );
-      Controls.Add( ok );
-      AcceptButton = ok;
+      Aufbauen( _DatenAnzeigenAb );
       Height = 100;
     }
 
-    private void OkClick( object sender, EventArgs e )
+    protected override void OkClick( object sender, EventArgs e )
     {
       _FirmenDaten.DatenAnzeigenAb = _DatenAnzeigenAb.Value.Date;
       Datenbegrenzung.Datum.Ab = _FirmenDaten.DatenAnzeigenAb;

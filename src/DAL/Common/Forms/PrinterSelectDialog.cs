@@ -6,7 +6,7 @@ using DAL.Firmendaten;
 
 namespace DAL.Common.Forms
 {
-  public class PrinterSelectDialog : Form
+  public class PrinterSelectDialog : EinstellungenDialog
   {
     private string _Firma;
     private ListBox _Liste = new ListBox();
@@ -19,13 +19,7 @@ namespace DAL.Common.Forms
         _Liste.Items.Add( p );
       _Liste.SelectedItem = Drucker( Firma );
       _Liste.Dock = DockStyle.Fill;
-      Button ok = new Button();
-      ok.Text = "OK";
-      ok.Dock = DockStyle.Bottom;
-      ok.Click += new EventHandler( OkClick );
-      Controls.Add( _Liste );
-      Controls.Add( ok );
-      AcceptButton = ok;
+      Aufbauen( _Liste );
     }
 
     public static string Drucker( string Firma )
@@ -33,7 +27,7 @@ namespace DAL.Common.Forms
       return ( string ) Registry.GetValue( FirmenDaten.Schlüssel + Firma, "Drucker", null );
     }
 
-    private void OkClick( object sender, EventArgs e )
+    protected override void OkClick( object sender, EventArgs e )
     {
       if ( _Liste.SelectedItem != null )
         Registry.SetValue( FirmenDaten.Schlüssel + _Firma, "Drucker", _Liste.SelectedItem );
